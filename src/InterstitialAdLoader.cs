@@ -1,0 +1,25 @@
+using GoogleMobileAds.Api;
+using UnityEngine;
+
+public class InterstitialAdLoader : MonoBehaviour
+{
+	private void Start()
+	{
+		MobileAds.Initialize(delegate(InitializationStatus initStatus)
+		{
+		});
+		string adUnitId = "YOUR_INTERSTITIAL_AD_UNIT_ID";
+		// RetryButton reads intal and request directly to show this ad or load it again.
+		this.intal = new InterstitialAd(adUnitId);
+		this.request = new AdRequest.Builder().Build();
+		this.intal.LoadAd(this.request);
+	}
+
+	private void Update()
+	{
+	}
+
+	public InterstitialAd intal;
+
+	public AdRequest request;
+}
