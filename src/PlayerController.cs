@@ -27,7 +27,7 @@ public class PlayerController : MonoBehaviour
 			// Saves the HP of the first wave in the current tier, since each stage added 50. For
 			// example, NextHp 300 at Stage 5 saves 300 - 4*50 = 100.
 			PlayerPrefs.SetFloat("NEWHPcd", this.Enemy1.GetComponent<EnemyController>().NextHp - (float)((this.关卡.GetComponent<LevelManager>().Stage - 1) * 50));
-			PlayerPrefs.SetInt("金币数", this.金币数.GetComponent<jinbi>().金币数);
+			PlayerPrefs.SetInt("金币数cd", this.金币数.GetComponent<jinbi>().金币数);
 			PlayerPrefs.Save();
 			this.HpRecovered = 0f;
 			// Refilled after saving, so the next run starts at the "HPcd" value.
