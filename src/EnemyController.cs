@@ -12,11 +12,11 @@ public class EnemyController : MonoBehaviour
 	{
 		// NextHp is the HP each enemy gets in the current wave, starting from the saved value.
 		this.NextHp = PlayerPrefs.GetFloat("NEWHPcd");
-		this.SpawnPos1 = new Vector2((float)UnityEngine.Random.Range(-900, 900), (float)UnityEngine.Random.Range(-400, 900));
-		this.SpawnPos2 = new Vector2((float)UnityEngine.Random.Range(-900, 900), (float)UnityEngine.Random.Range(-400, 900));
-		this.SpawnPos3 = new Vector2((float)UnityEngine.Random.Range(-900, 900), (float)UnityEngine.Random.Range(-400, 900));
-		this.SpawnPos4 = new Vector2((float)UnityEngine.Random.Range(-900, 900), (float)UnityEngine.Random.Range(-400, 900));
-		this.SpawnPos5 = new Vector2((float)UnityEngine.Random.Range(-900, 900), (float)UnityEngine.Random.Range(-400, 900));
+		this.SpawnPos1 = new Vector2(UnityEngine.Random.Range(-900, 900), UnityEngine.Random.Range(-400, 900));
+		this.SpawnPos2 = new Vector2(UnityEngine.Random.Range(-900, 900), UnityEngine.Random.Range(-400, 900));
+		this.SpawnPos3 = new Vector2(UnityEngine.Random.Range(-900, 900), UnityEngine.Random.Range(-400, 900));
+		this.SpawnPos4 = new Vector2(UnityEngine.Random.Range(-900, 900), UnityEngine.Random.Range(-400, 900));
+		this.SpawnPos5 = new Vector2(UnityEngine.Random.Range(-900, 900), UnityEngine.Random.Range(-400, 900));
 		this.HiddenPosition = new Vector2(9999f, 9999f);
 	}
 
@@ -26,13 +26,13 @@ public class EnemyController : MonoBehaviour
 		// a one-shot reset.
 		if (this.开始)
 		{
-			this.Enemy1Hp = (this.Enemy2Hp = (this.Enemy3Hp = (this.Enemy4Hp = (this.Enemy5Hp = this.NextHp))));
+			this.Enemy1Hp = this.Enemy2Hp = this.Enemy3Hp = this.Enemy4Hp = this.Enemy5Hp = this.NextHp;
 			this.开始 = false;
 		}
-		// The count uses the dr flags from the previous frame, before they are refreshed below, so
+		// The count uses the Alive flags from the previous frame, before they are refreshed below, so
 		// a cleared wave is detected one frame after the last enemy dies.
-		this.敌人数 = (float)(this.dr1 + this.dr2 + this.dr3 + this.dr4 + this.dr5);
-		// While the game is not started, enemies are parked but their HP and dr flags are left as
+		this.敌人数 = this.Alive1 + this.Alive2 + this.Alive3 + this.Alive4 + this.Alive5;
+		// While the game is not started, enemies are parked but their HP and Alive flags are left as
 		// they are.
 		if (!this.开始游戏.GetComponent<Test>().开始)
 		{
@@ -47,52 +47,52 @@ public class EnemyController : MonoBehaviour
 			if (this.Enemy1Hp > 0f)
 			{
 				this.Enemy1.transform.position = this.SpawnPos1;
-				this.dr1 = 1;
+				this.Alive1 = 1;
 			}
 			else
 			{
 				this.Enemy1.transform.position = this.HiddenPosition;
-				this.dr1 = 0;
+				this.Alive1 = 0;
 			}
 			if (this.Enemy2Hp > 0f)
 			{
 				this.Enemy2.transform.position = this.SpawnPos2;
-				this.dr2 = 1;
+				this.Alive2 = 1;
 			}
 			else
 			{
 				this.Enemy2.transform.position = this.HiddenPosition;
-				this.dr2 = 0;
+				this.Alive2 = 0;
 			}
 			if (this.Enemy3Hp > 0f)
 			{
 				this.Enemy3.transform.position = this.SpawnPos3;
-				this.dr3 = 1;
+				this.Alive3 = 1;
 			}
 			else
 			{
 				this.Enemy3.transform.position = this.HiddenPosition;
-				this.dr3 = 0;
+				this.Alive3 = 0;
 			}
 			if (this.Enemy4Hp > 0f)
 			{
 				this.Enemy4.transform.position = this.SpawnPos4;
-				this.dr4 = 1;
+				this.Alive4 = 1;
 			}
 			else
 			{
 				this.Enemy4.transform.position = this.HiddenPosition;
-				this.dr4 = 0;
+				this.Alive4 = 0;
 			}
 			if (this.Enemy5Hp > 0f)
 			{
 				this.Enemy5.transform.position = this.SpawnPos5;
-				this.dr5 = 1;
+				this.Alive5 = 1;
 			}
 			else
 			{
 				this.Enemy5.transform.position = this.HiddenPosition;
-				this.dr5 = 0;
+				this.Alive5 = 0;
 			}
 		}
 		// Wave cleared: new spawn points in a narrower range than Start uses, Stage goes up by
@@ -100,17 +100,17 @@ public class EnemyController : MonoBehaviour
 		// wave 150 each.
 		if (this.敌人数 < 1f)
 		{
-			this.SpawnPos1 = new Vector2((float)UnityEngine.Random.Range(-800, 800), (float)UnityEngine.Random.Range(-220, 900));
-			this.SpawnPos2 = new Vector2((float)UnityEngine.Random.Range(-800, 800), (float)UnityEngine.Random.Range(-220, 900));
-			this.SpawnPos3 = new Vector2((float)UnityEngine.Random.Range(-800, 800), (float)UnityEngine.Random.Range(-220, 900));
-			this.SpawnPos4 = new Vector2((float)UnityEngine.Random.Range(-800, 800), (float)UnityEngine.Random.Range(-220, 900));
-			this.SpawnPos5 = new Vector2((float)UnityEngine.Random.Range(-800, 800), (float)UnityEngine.Random.Range(-220, 900));
+			this.SpawnPos1 = new Vector2(UnityEngine.Random.Range(-800, 800), UnityEngine.Random.Range(-220, 900));
+			this.SpawnPos2 = new Vector2(UnityEngine.Random.Range(-800, 800), UnityEngine.Random.Range(-220, 900));
+			this.SpawnPos3 = new Vector2(UnityEngine.Random.Range(-800, 800), UnityEngine.Random.Range(-220, 900));
+			this.SpawnPos4 = new Vector2(UnityEngine.Random.Range(-800, 800), UnityEngine.Random.Range(-220, 900));
+			this.SpawnPos5 = new Vector2(UnityEngine.Random.Range(-800, 800), UnityEngine.Random.Range(-220, 900));
 			this.关卡.GetComponent<LevelManager>().Stage++;
 			this.NextHp += 50f;
-			this.Enemy1Hp = (this.Enemy2Hp = (this.Enemy3Hp = (this.Enemy4Hp = (this.Enemy5Hp = this.NextHp))));
+			this.Enemy1Hp = this.Enemy2Hp = this.Enemy3Hp = this.Enemy4Hp = this.Enemy5Hp = this.NextHp;
 			// With all flags at 1, the next frame counts 5, so the stage advances only once per
 			// cleared wave.
-			this.dr1 = (this.dr2 = (this.dr3 = (this.dr4 = (this.dr5 = 1))));
+			this.Alive1 = this.Alive2 = this.Alive3 = this.Alive4 = this.Alive5 = 1;
 		}
 		// Every five stages roll into the next Tier, so Stage 6 becomes Stage 1 of the tier above.
 		if (this.关卡.GetComponent<LevelManager>().Stage > 5)
@@ -182,17 +182,17 @@ public class EnemyController : MonoBehaviour
 
 	public Vector2 HiddenPosition;
 
-	private int dr4;
+	private int Alive4;
 
-	private int dr5;
+	private int Alive5;
 
 	public float NextHp;
 
 	public bool 开始;
 
-	private int dr1 = 1;
+	private int Alive1 = 1;
 
-	private int dr2 = 1;
+	private int Alive2 = 1;
 
-	private int dr3 = 1;
+	private int Alive3 = 1;
 }
