@@ -9,17 +9,17 @@ public class InterstitialAdLoader : MonoBehaviour
 		{
 		});
 		string adUnitId = "YOUR_INTERSTITIAL_AD_UNIT_ID";
-		// RetryButton reads intal and request directly to show this ad or load it again.
-		this.intal = new InterstitialAd(adUnitId);
+		// RetryButton reads interstitial and request directly to show this ad or load it again.
+		this.interstitial = new InterstitialAd(adUnitId);
 		this.request = new AdRequest.Builder().Build();
-		this.intal.LoadAd(this.request);
+		this.interstitial.LoadAd(this.request);
 	}
 
 	private void Update()
 	{
 	}
 
-	public InterstitialAd intal;
+	public InterstitialAd interstitial;
 
 	public AdRequest request;
 }

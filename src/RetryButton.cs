@@ -5,21 +5,21 @@ public class RetryButton : MonoBehaviour
 {
 	private void Start()
 	{
-		this.jiam = base.GetComponent<Button>();
+		this.AttemptsButton = base.GetComponent<Button>();
 		// Restores 次数 to 3 in memory and in prefs. If no interstitial is ready yet, it requests
 		// one instead of showing it.
-		this.jiam.onClick.AddListener(delegate()
+		this.AttemptsButton.onClick.AddListener(delegate()
 		{
 			this.AttemptsObject.GetComponent<naili>().次数 = 3;
 			PlayerPrefs.SetInt("次数cd", 3);
 			PlayerPrefs.Save();
-			if (this.广告.GetComponent<InterstitialAdLoader>().intal.IsLoaded())
+			if (this.广告.GetComponent<InterstitialAdLoader>().interstitial.IsLoaded())
 			{
-				this.广告.GetComponent<InterstitialAdLoader>().intal.Show();
+				this.广告.GetComponent<InterstitialAdLoader>().interstitial.Show();
 				Debug.Log("有广告");
 				return;
 			}
-			this.广告.GetComponent<InterstitialAdLoader>().intal.LoadAd(this.广告.GetComponent<InterstitialAdLoader>().request);
+			this.广告.GetComponent<InterstitialAdLoader>().interstitial.LoadAd(this.广告.GetComponent<InterstitialAdLoader>().request);
 			Debug.Log("没");
 		});
 	}
@@ -28,7 +28,7 @@ public class RetryButton : MonoBehaviour
 	{
 	}
 
-	private Button jiam;
+	private Button AttemptsButton;
 
 	public GameObject AttemptsObject;
 

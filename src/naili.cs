@@ -7,15 +7,15 @@ public class naili : MonoBehaviour
 	{
 		// Loads saved attempts once; after that, other scripts change 次数 directly.
 		this.次数 = PlayerPrefs.GetInt("次数cd");
-		this.kwcs = base.GetComponent<Text>();
+		this.Label = base.GetComponent<Text>();
 	}
 
 	private void Update()
 	{
-		this.kwcs.text = "可玩次数：" + this.次数;
+		this.Label.text = "可玩次数：" + this.次数;
 	}
 
-	private Text kwcs;
+	private Text Label;
 
 	public int 次数;
 }

@@ -278,7 +278,7 @@ public class GameTests : IDisposable
 	[Fact]
 	public void TheAdServiceIsStartedWithAnInterstitialLoaded()
 	{
-		Assert.True(Find("广告").GetComponent<InterstitialAdLoader>().intal.IsLoaded());
+		Assert.True(Find("广告").GetComponent<InterstitialAdLoader>().interstitial.IsLoaded());
 	}
 
 	[Fact]
